@@ -1,0 +1,10 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+public class button : MonoBehaviour
+{
+    
+    public void PressButton()
+    {SceneManager.LoadScene("Game");}
+
+    
+}
