@@ -20,7 +20,11 @@ public static class Program
         while (scene != "gameover")
         {
             Load(scene = SceneManager.asked, args.Length > 0 && args[0] == "2");
-            do Frame(Console.IsInputRedirected ? Console.Read() switch { 'w' => 1, 's' => -1, _ => 0 } : 0);
+            do
+            {
+                int key = Console.IsInputRedirected ? Console.Read() : 0;
+                Frame(key switch { 'w' => 1, 's' => -1, _ => 0 }, key switch { 'o' => 1, 'l' => -1, _ => 0 });
+            }
             while (SceneManager.asked == null && scene != "gameover");
         }
     }
@@ -77,9 +81,10 @@ public static class Program
         return o;
     }
 
-    public static void Frame(float vertical)
+    public static void Frame(float vertical, float vertical2 = 0)
     {
         Input.axes["Vertical"] = vertical;
+        Input.axes["Vertical2"] = vertical2;
         var scripts = GameObject.live.SelectMany(o => o.components).ToList();
         if (frames++ == 0) scripts.ForEach(s => Call(s, "Start"));
         scripts.ForEach(s => Call(s, "FixedUpdate"));

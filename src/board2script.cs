@@ -6,9 +6,7 @@ public class board2script : MonoBehaviour
 
     void FixedUpdate()
     {
-        float ver = Input.GetAxisRaw("Vertical");
-        // Reads the same "Vertical" axis as board1script, so both paddles respond to the same
-        // keys.
+        float ver = Input.GetAxisRaw("Vertical2");
         GetComponent<Rigidbody2D>().velocity = new Vector2(0,ver)*speed;
     }
 }

@@ -50,8 +50,8 @@ public class tests
         Run(1, 1);
         Assert.Equal(-118, Find<board1script>().transform.position.y);
         Load("Game", true);
-        Run(1, -1);
-        Assert.Equal(-134, Find<board2script>().transform.position.y);
+        Frame(-1, 1);
+        Assert.Equal(-118, Find<board2script>().transform.position.y);
     }
 
     [Fact]
