@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// This class has no members.
-/// </summary>
 public class result : MonoBehaviour
 {
 
